@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
 using HERO_Utilities;
+using ColorConversion = HERO_Utilities.ColorConversion;
 using System.ComponentModel;
 
 namespace HERO_Controls

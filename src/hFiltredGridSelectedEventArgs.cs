@@ -31,4 +31,6 @@ namespace HERO_Controls
     }
 	 
   }
+
+  public delegate void hFiltredGridSelectedEventHendler(object sender, hFiltredGridSelectedEventArgs e);
 }
