@@ -225,9 +225,9 @@ namespace HERO_Controls
     {
       try
       {
-        if (_MouseState == E_MouseState.Out && _Enabled)
+        if (_MouseState == E_MouseState.In && _Enabled)
         {
-          ChangeMouseState(E_MouseState.Out, true);
+          ChangeMouseState(E_MouseState.In, true);
           OnChanged();
         }
       }
@@ -240,9 +240,9 @@ namespace HERO_Controls
     {
       try
       {
-        if (_MouseState == E_MouseState.In && _Enabled)
+        if (_MouseState == E_MouseState.Out && _Enabled)
         {
-          ChangeMouseState(E_MouseState.In, true);
+          ChangeMouseState(E_MouseState.Out, true);
           OnChanged();
         }
       }
@@ -524,8 +524,9 @@ namespace HERO_Controls
             case E_MouseState.Out :
               {
                 // In the Out state the normal view is forced enabled, so its border is always
-                // considered.
-                _NormalView.Enabled = true;
+                // considered. It is set only when off: each set raises Changed, which repaints.
+                if (!_NormalView.Enabled)
+                  _NormalView.Enabled = true;
                 _NormalView.PaintBorder(e, _HasFocus);
                 break;
               }

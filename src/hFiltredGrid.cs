@@ -1282,6 +1282,7 @@ namespace HERO_Controls
                     }
                 }
                 _IsConnected = false;
+                res = true;
             }
             catch
             {
