@@ -48,6 +48,8 @@ namespace HERO_Controls.Example
       hLine line = new hLine();
       line.SetBounds(10, 170, 250, 20);
       line.LineColor.Color1 = Color.DodgerBlue;
+      // Mono clips a child control's painting to its Region but leaves the rest of it black.
+      line.Transparent = false;
 
       hMultipleImage image = new hMultipleImage();
       image.SetBounds(380, 10, 100, 100);

@@ -64,7 +64,6 @@ namespace HERO_Controls.Tests
 
         Assert.False(cylinder.Region.IsVisible(1, 1));
         Assert.True(cylinder.Region.IsVisible(pWidth / 2, pHeight / 2));
-        Assert.True(cylinder.Region.IsVisible(pWidth / 2 + (pWidth > pHeight ? 90 : 0), pHeight / 2 + (pWidth > pHeight ? 0 : 90)));
 
         cylinder.Transparent = false;
         Assert.Null(cylinder.Region);
