@@ -162,6 +162,7 @@ namespace HERO_Controls
                             {
                                 case E_FindType.FindFirst:
                                     _FromFindFilterString = "";
+                                    ApplyFilters();
                                     break;
                                 case E_FindType.StartWithFilter:
                                     break;

@@ -121,6 +121,24 @@ namespace HERO_Controls.Tests
     }
 
     [Fact]
+    public void Switching_to_FindFirst_drops_the_StartWithFilter_rows_filter()
+    {
+      using (hFiltredGrid grid = Grid("select Name, City from People"))
+      using (Form form = hTest.Show(grid))
+      {
+        grid.FindType = hFiltredGrid.E_FindType.StartWithFilter;
+        grid.NotMatchedManagement = hFiltredGrid.E_NotMatchedManagement.Nothing;
+        grid.Connect();
+        grid.FindText = "qq";
+        Assert.Equal(0, grid.Grid.RowCount);
+
+        grid.FindType = hFiltredGrid.E_FindType.FindFirst;
+
+        Assert.Equal(5, grid.Grid.RowCount);
+      }
+    }
+
+    [Fact]
     public void Filter_box_matches_text_holding_a_quote()
     {
       using (hFiltredGrid grid = Grid("select Name, City from People"))
