@@ -437,7 +437,9 @@ namespace HERO_Controls
       }
       set
       {
+        UnHandleEvents();
         _NormalView = value;
+        HandleEvents();
         try
         {
           _Parent.Refresh();
@@ -457,7 +459,9 @@ namespace HERO_Controls
       }
       set
       {
+        UnHandleEvents();
         _MouseHoverView = value;
+        HandleEvents();
         try
         {
           _Parent.Refresh();
@@ -477,7 +481,9 @@ namespace HERO_Controls
       }
       set
       {
+        UnHandleEvents();
         _MouseClickedView = value;
+        HandleEvents();
         try
         {
           _Parent.Refresh();

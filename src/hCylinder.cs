@@ -154,7 +154,6 @@ namespace HERO_Controls
             set
             {
                 // Stored as a percentage of capacity. A non-positive value or capacity stores 0.
-                // This setter does not repaint.
                 if (_Capacity > 0 && value > 0)
                 {
                     _AlarmLevelPerc = (value * 100) / _Capacity;
@@ -163,6 +162,8 @@ namespace HERO_Controls
                 {
                     _AlarmLevelPerc = 0;
                 }
+
+                this.Refresh();
             }
         }
 
@@ -186,6 +187,8 @@ namespace HERO_Controls
                 {
                     _AdviseLevelPerc = 0;
                 }
+
+                this.Refresh();
             }
         }
 
@@ -1094,7 +1097,9 @@ namespace HERO_Controls
                     gp.CloseFigure();
 
                     e.Graphics.FillPath(lB, gp);
+                    gp.Dispose();
                 }
+                lB.Dispose();
 
                 // Creo Grad Inizio //
                 Rectangle cr = this.ClientRectangle;
@@ -1106,6 +1111,7 @@ namespace HERO_Controls
 
                 // Riempi Ellisse
                 e.Graphics.FillEllipse(lB, new RectangleF(_BorderWidth, _BorderWidth + CurrentLevelTop, OrientationWidth - (2 * _BorderWidth), ArcHeight));
+                lB.Dispose();
 
 
                 // Disegno la Linea di Alarme
@@ -1127,6 +1133,7 @@ namespace HERO_Controls
                     Pen pLvlA = new Pen(alarmColor, _AlarmLineWitdh);
                     pLvlA.DashStyle = _AlarmDushStyle;
                     e.Graphics.DrawEllipse(pLvlA, new RectangleF(_BorderWidth, _BorderWidth + GetTopByPercHeight(_AlarmLevelPerc), OrientationWidth - (2 * _BorderWidth), ArcHeight));
+                    pLvlA.Dispose();
                 }
 
 
@@ -1147,6 +1154,7 @@ namespace HERO_Controls
                     Pen pLvlA = new Pen(adviseColor, _AdviseLineWitdh);
                     pLvlA.DashStyle = _AdviseDushStyle;
                     e.Graphics.DrawEllipse(pLvlA, new RectangleF(_BorderWidth, _BorderWidth + GetTopByPercHeight(_AdviseLevelPerc), OrientationWidth - (2 * _BorderWidth), ArcHeight));
+                    pLvlA.Dispose();
                 }
 
 
@@ -1169,6 +1177,8 @@ namespace HERO_Controls
                 gp.AddArc(_BorderWidth, _BorderWidth, OrientationWidth - (2 * _BorderWidth), ArcHeight, 0, 180); // Inclu arco superiore
 
                 e.Graphics.DrawPath(bordPen, gp);
+                bordPen.Dispose();
+                gp.Dispose();
 
 
                 // Testo Inizio //
@@ -1275,8 +1285,13 @@ namespace HERO_Controls
                       );
 
 
-                    e.Graphics.FillRectangle(new SolidBrush(this._TextBoxBackColor), recTextBox);
-                    e.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), (RectangleF)recTextBox, sf);
+                    SolidBrush textBoxBrush = new SolidBrush(this._TextBoxBackColor);
+                    SolidBrush textBrush = new SolidBrush(this.ForeColor);
+                    e.Graphics.FillRectangle(textBoxBrush, recTextBox);
+                    e.Graphics.DrawString(this.Text, this.Font, textBrush, (RectangleF)recTextBox, sf);
+                    textBoxBrush.Dispose();
+                    textBrush.Dispose();
+                    sf.Dispose();
 
                 }
                 // Done outside the text block so base.OnPaint and any Paint handlers always get an

@@ -763,8 +763,9 @@ namespace HERO_Controls
             try
             {
                 // Doubling single quotes is how a quote is written inside a quoted literal in a
-                // DataView filter expression.
-                return pString.Replace("'", "''");
+                // DataView filter expression. The like wildcards * and % and the brackets are put in
+                // brackets, so "a*b" becomes "a[*]b" and matches itself.
+                return System.Text.RegularExpressions.Regex.Replace(pString, @"[\[\]*%]", "[$0]").Replace("'", "''");
             }
             catch (Exception ex)
             {
@@ -1228,6 +1229,11 @@ namespace HERO_Controls
             }
             catch
             {
+                // Closes the connection that a failed query left open.
+                if (_DbConnection != null)
+                {
+                    _DbConnection.Close();
+                }
                 res =  false;
             }
             return res;

@@ -300,6 +300,8 @@ namespace HERO_Controls
                 pbTemp.SurroundColors = new Color[] { cStartColor };
                 pbTemp.CenterPoint = pCenterPoint;
                 e.Graphics.FillPath(pbTemp, grPath);
+                pbTemp.Dispose();
+                grPath.Dispose();
 
                 // A width of 0 skips the border completely.
                 if (_BorderWidth != 0f)
@@ -324,6 +326,8 @@ namespace HERO_Controls
 
 
                     e.Graphics.DrawEllipse(p1, boundaries);
+                    p1.Dispose();
+                    lb1.Dispose();
                 }
             }
             catch { }
@@ -347,7 +351,11 @@ namespace HERO_Controls
                     
                     GraphicsPath pTransparentPath = new GraphicsPath();
                     pTransparentPath.AddEllipse(this.ClientRectangle);
+                    // The old region is disposed before it is replaced.
+                    if (this.Region != null)
+                        this.Region.Dispose();
                     this.Region = new Region(pTransparentPath);
+                    pTransparentPath.Dispose();
                 }
                 else
                 {
@@ -374,6 +382,7 @@ namespace HERO_Controls
                 this.ChangeMouseState(E_MouseState.In);
             }
             catch { }
+            base.OnMouseUp(e);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -385,6 +394,7 @@ namespace HERO_Controls
                     this.ChangeMouseState(E_MouseState.Clicked);
             }
             catch { }
+            base.OnMouseDown(e);
         }
 
         protected override void OnMouseLeave(EventArgs e)
@@ -394,6 +404,7 @@ namespace HERO_Controls
                 this.ChangeMouseState(E_MouseState.Out);
             }
             catch { }
+            base.OnMouseLeave(e);
         }
 
         protected override void OnMouseEnter(EventArgs e)
@@ -403,6 +414,7 @@ namespace HERO_Controls
                 this.ChangeMouseState(E_MouseState.In);
             }
             catch { }
+            base.OnMouseEnter(e);
         }
 
         protected override void Dispose(bool disposing)

@@ -82,7 +82,9 @@ namespace HERO_Controls
       }
       set
       {
+        _LineColor.Changed -= new EventHandler(_LineColor_Changed);
         _LineColor = value;
+        _LineColor.Changed += new EventHandler(_LineColor_Changed);
         this.Refresh();
       }
     }
@@ -199,6 +201,8 @@ namespace HERO_Controls
             e.Graphics.DrawLine(myPen, this.Width, 0, 0, this.Height);
             break;
         }
+        myPen.Dispose();
+        myBrush.Dispose();
       }
       catch { }
 
@@ -236,8 +240,13 @@ namespace HERO_Controls
               break;
           }
           // The Region cuts the window to the band shape, so everything outside the band shows the
-          // parent and ignores the mouse.
+          // parent and ignores the mouse. The old Region is disposed first.
+          if (this.Region != null)
+          {
+            this.Region.Dispose();
+          }
           this.Region = new Region(myPath);
+          myPath.Dispose();
         }
         else
         {
@@ -272,7 +281,9 @@ namespace HERO_Controls
           // The whole client area is filled with Color1, but only the part inside the Region is
           // seen. The band under the line, including any gaps between dashes, therefore shows
           // Color1.
-          e.Graphics.FillRectangle(new SolidBrush(this._LineColor.Color1), this.ClientRectangle);
+          Brush myBackBrush = new SolidBrush(this._LineColor.Color1);
+          e.Graphics.FillRectangle(myBackBrush, this.ClientRectangle);
+          myBackBrush.Dispose();
         }
         else
         {

@@ -23,8 +23,8 @@ namespace HERO_Controls
     {
       try
       {
-        // The three gradient objects forward their own Changed through this object. Only the
-        // instances created with the fields are subscribed.
+        // The three gradient objects forward their own Changed through this object. Their
+        // setters move the subscription to a new instance.
         _BackColor.Changed += new EventHandler(_GradientColor_Changed);
         _BorderColor.Changed += new EventHandler(_GradientColor_Changed);
         _FocusBorderColor.Changed += new EventHandler(_GradientColor_Changed);
@@ -127,7 +127,9 @@ namespace HERO_Controls
       }
       set
       {
+        _BackColor.Changed -= new EventHandler(_GradientColor_Changed);
         _BackColor = value;
+        _BackColor.Changed += new EventHandler(_GradientColor_Changed);
         OnChanged();
       }
     }
@@ -192,7 +194,9 @@ namespace HERO_Controls
       }
       set
       {
+        _BorderColor.Changed -= new EventHandler(_GradientColor_Changed);
         _BorderColor = value;
+        _BorderColor.Changed += new EventHandler(_GradientColor_Changed);
         OnChanged();
       }
     }
@@ -231,7 +235,9 @@ namespace HERO_Controls
       }
       set
       {
+        _FocusBorderColor.Changed -= new EventHandler(_GradientColor_Changed);
         _FocusBorderColor = value;
+        _FocusBorderColor.Changed += new EventHandler(_GradientColor_Changed);
         OnChanged();
       }
     }
@@ -323,13 +329,16 @@ namespace HERO_Controls
                                                                              e.ClipRectangle.Height - borderwidth);
             // The gradient spans the clip rectangle, not the whole control, so a partial repaint
             // stretches it over the repainted area.
-            System.Drawing.Pen BorderPen = new System.Drawing.Pen(bordercolor.GetBrush(e.ClipRectangle));
+            System.Drawing.Brush BorderBrush = bordercolor.GetBrush(e.ClipRectangle);
+            System.Drawing.Pen BorderPen = new System.Drawing.Pen(BorderBrush);
             BorderPen.Width = borderwidth;
             e.Graphics.DrawRectangle(BorderPen,
                                      (float)InRect.X,
                                      (float)InRect.Y,
                                      (float)InRect.Width,
                                      (float)InRect.Height);
+            BorderPen.Dispose();
+            BorderBrush.Dispose();
             
           }
 
@@ -350,6 +359,7 @@ namespace HERO_Controls
           // Only the clip rectangle is filled, and the gradient is laid out relative to it.
           System.Drawing.Brush backbrush = _BackColor.GetBrush(e.ClipRectangle);
           e.Graphics.FillRectangle(backbrush, e.ClipRectangle);
+          backbrush.Dispose();
         }
       }
       catch

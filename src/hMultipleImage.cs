@@ -39,6 +39,8 @@ namespace HERO_Controls
         {
             if (disposing && components != null)
                 components.Dispose();
+            // The animator holds the frame handler, and through it this control, until it stops.
+            this.StopAnimation();
             base.Dispose(disposing);
         }
 

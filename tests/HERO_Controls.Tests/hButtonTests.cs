@@ -121,6 +121,32 @@ namespace HERO_Controls.Tests
     }
 
     [Fact]
+    public void Views_and_gradients_set_anew_still_restyle_the_button()
+    {
+      using (hButton button = new hButton())
+      using (Form form = hTest.Show(button))
+      {
+        button.Manager.NormalView = new hMouseStateView();
+        button.Manager.NormalView.ForeColor = Color.Red;
+        Assert.Equal(Color.Red, button.ForeColor);
+        hTest.Raise(button, "OnMouseEnter", EventArgs.Empty);
+        button.Manager.MouseHoverView = new hMouseStateView();
+        button.Manager.MouseHoverView.ForeColor = Color.Green;
+        Assert.Equal(Color.Green, button.ForeColor);
+        hTest.Raise(button, "OnMouseDown", hTest.Mouse(MouseButtons.Left));
+        button.Manager.MouseClickedView = new hMouseStateView();
+        button.Manager.MouseClickedView.ForeColor = Color.Blue;
+        Assert.Equal(Color.Blue, button.ForeColor);
+
+        button.Manager.MouseClickedView.BackColor = new hLinearGradientColor();
+        int changes = 0;
+        button.Manager.Changed += delegate { changes++; };
+        button.Manager.MouseClickedView.BackColor.Color1 = Color.Red;
+        Assert.Equal(1, changes);
+      }
+    }
+
+    [Fact]
     public void New_manager_takes_over_and_the_old_one_lets_go()
     {
       using (hButton button = new hButton())

@@ -31,6 +31,27 @@ namespace HERO_Controls.Tests
     }
 
     [Fact]
+    public void Mouse_events_reach_the_forms_handlers()
+    {
+      using (hLed led = new hLed())
+      using (Form form = hTest.Show(led))
+      {
+        List<string> seen = new List<string>();
+        led.MouseEnter += delegate { seen.Add("Enter"); };
+        led.MouseDown += delegate { seen.Add("Down"); };
+        led.MouseUp += delegate { seen.Add("Up"); };
+        led.MouseLeave += delegate { seen.Add("Leave"); };
+
+        hTest.Raise(led, "OnMouseEnter", EventArgs.Empty);
+        hTest.Raise(led, "OnMouseDown", hTest.Mouse(MouseButtons.Left));
+        hTest.Raise(led, "OnMouseUp", hTest.Mouse(MouseButtons.Left));
+        hTest.Raise(led, "OnMouseLeave", EventArgs.Empty);
+
+        Assert.Equal(new[] { "Enter", "Down", "Up", "Leave" }, seen);
+      }
+    }
+
+    [Fact]
     public void Circle_keeps_it_square_and_Transparent_clips_it()
     {
       using (hLed led = new hLed())

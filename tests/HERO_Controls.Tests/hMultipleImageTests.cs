@@ -49,6 +49,21 @@ namespace HERO_Controls.Tests
     }
 
     [Fact]
+    public void Closing_the_form_stops_the_animation()
+    {
+      hMultipleImage image = new hMultipleImage();
+      Form form = hTest.Show(image);
+      image.Images.Add(Image.FromStream(new MemoryStream(TwoFrameGif)));
+      image.SelectedImage = 0;
+      Assert.True(image.IsAnimating);
+
+      form.Close();
+
+      Assert.True(image.IsDisposed);
+      Assert.False(image.IsAnimating);
+    }
+
+    [Fact]
     public void Index_out_of_range_shows_the_default_image()
     {
       using (hMultipleImage image = new hMultipleImage())
