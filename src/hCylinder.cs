@@ -988,6 +988,10 @@ namespace HERO_Controls
 
                     if (_OutLine != null)
                     {
+                        if (this.Region != null)
+                        {
+                            this.Region.Dispose();
+                        }
                         this.Region = new Region(_OutLine);
                     }
                 }
@@ -1309,10 +1313,15 @@ namespace HERO_Controls
 
         /// <summary>
         /// Builds the window-region shape directly in control coordinates, without a transform and
-        /// without the border inset. _OutLine is cleared first so a failure leaves it null.
+        /// without the border inset. The old _OutLine is disposed and cleared first so a failure
+        /// leaves it null.
         /// </summary>
         private void RefreshOutline()
         {
+            if (_OutLine != null)
+            {
+                _OutLine.Dispose();
+            }
             _OutLine = null;
 
             try
