@@ -52,8 +52,8 @@ namespace HERO_Controls
 
         private E_CylinderOrientation _CylinderOrientation = E_CylinderOrientation.Normal;
         private E_CylinderOrientation _TextOrientation = E_CylinderOrientation.Normal;
-        private float _TextMaxWidthPerc = (float)75;
-        private float _TextMinWidthPerc = (float)10;
+        private float _TextMaxWidthPerc = 75;
+        private float _TextMinWidthPerc = 10;
         private Color _TextBoxBackColor = Color.White;
 
         private double _GradientLuminanceOffsetPerc = 25;
@@ -841,12 +841,12 @@ namespace HERO_Controls
                 {
                     case E_CylinderOrientation.Normal:
                     case E_CylinderOrientation.Rotate180:
-                        h = (float)this.Height;
+                        h = this.Height;
                         break;
 
                     case E_CylinderOrientation.Rotate90:
                     case E_CylinderOrientation.Rotate270:
-                        h = (float)this.Width;
+                        h = this.Width;
                         break;
                 }
 
@@ -867,11 +867,11 @@ namespace HERO_Controls
                 {
                     case E_CylinderOrientation.Normal:
                     case E_CylinderOrientation.Rotate180:
-                        h = (float)this.Width;
+                        h = this.Width;
                         break;
                     case E_CylinderOrientation.Rotate90:
                     case E_CylinderOrientation.Rotate270:
-                        h = (float)this.Height;
+                        h = this.Height;
                         break;
                 }
 
@@ -1106,11 +1106,10 @@ namespace HERO_Controls
                 lB.Dispose();
 
                 // Creo Grad Inizio //
-                Rectangle cr = this.ClientRectangle;
                 // The brush spans four times the client size with its colours swapped, so the
                 // surface ellipse shades the opposite way to the body and only the start of the
                 // blend shows across it.
-                lB = new LinearGradientBrush(new Rectangle(cr.X, this.ClientRectangle.Y, this.ClientRectangle.Width * 4, this.ClientRectangle.Height * 4), clTop, clBot, LinearGradientMode.Horizontal);
+                lB = new LinearGradientBrush(new Rectangle(this.ClientRectangle.X, this.ClientRectangle.Y, this.ClientRectangle.Width * 4, this.ClientRectangle.Height * 4), clTop, clBot, LinearGradientMode.Horizontal);
                 // Creo Grad Fine //
 
                 // Riempi Ellisse
@@ -1292,7 +1291,7 @@ namespace HERO_Controls
                     SolidBrush textBoxBrush = new SolidBrush(this._TextBoxBackColor);
                     SolidBrush textBrush = new SolidBrush(this.ForeColor);
                     e.Graphics.FillRectangle(textBoxBrush, recTextBox);
-                    e.Graphics.DrawString(this.Text, this.Font, textBrush, (RectangleF)recTextBox, sf);
+                    e.Graphics.DrawString(this.Text, this.Font, textBrush, recTextBox, sf);
                     textBoxBrush.Dispose();
                     textBrush.Dispose();
                     sf.Dispose();

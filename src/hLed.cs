@@ -213,8 +213,8 @@ namespace HERO_Controls
             {
                 PointF pOutPutPoint = new PointF();
 
-                pOutPutPoint.X = (((float)this.Width) * _CenterPointPercX) / 100f;
-                pOutPutPoint.Y = (((float)this.Height) * _CenterPercY) / 100f;
+                pOutPutPoint.X = (this.Width * _CenterPointPercX) / 100f;
+                pOutPutPoint.Y = (this.Height * _CenterPercY) / 100f;
 
                 // Inverting mirrors the point through the centre: 14 on a 40-pixel width becomes
                 // 26.

@@ -209,7 +209,7 @@ namespace HERO_Controls
       {
         // MemberwiseClone also copies the Changed delegate field, so a clone notifies the same
         // handlers as the source.
-        return (object)this.MemberwiseClone();
+        return this.MemberwiseClone();
       }
       catch (Exception ex)
       {

@@ -333,10 +333,10 @@ namespace HERO_Controls
             System.Drawing.Pen BorderPen = new System.Drawing.Pen(BorderBrush);
             BorderPen.Width = borderwidth;
             e.Graphics.DrawRectangle(BorderPen,
-                                     (float)InRect.X,
-                                     (float)InRect.Y,
-                                     (float)InRect.Width,
-                                     (float)InRect.Height);
+                                     InRect.X,
+                                     InRect.Y,
+                                     InRect.Width,
+                                     InRect.Height);
             BorderPen.Dispose();
             BorderBrush.Dispose();
             

@@ -275,7 +275,7 @@ namespace HERO_Controls
                 // The offsets act as margins. A 100x80 client with left 10, right 5, top 4 and
                 // bottom 6 gives the rectangle (10, 4, 85, 70). Offsets larger than the client
                 // give a negative size.
-                RectangleF rectImageSize = (RectangleF)this.ClientRectangle;
+                RectangleF rectImageSize = this.ClientRectangle;
 
                 rectImageSize.X = _ImageLeftOffset;
                 rectImageSize.Y = _ImageTopOffset;
@@ -311,8 +311,8 @@ namespace HERO_Controls
                     // centres it along the spare axis.
                     case ImageLayout.Zoom:
 
-                        float fTempZoomWidth = (float)rectImageSize.Width / _CurrentImage.Width;
-                        float fTempZoomHeight = (float)rectImageSize.Height / _CurrentImage.Height;
+                        float fTempZoomWidth = rectImageSize.Width / _CurrentImage.Width;
+                        float fTempZoomHeight = rectImageSize.Height / _CurrentImage.Height;
 
                         bool bWidthIsSmaller = false;
 
@@ -320,14 +320,14 @@ namespace HERO_Controls
                         // scale always wins.
                         if (fTempZoomWidth > fTempZoomHeight)
                         {
-                            if (((float)_CurrentImage.Height) * fTempZoomWidth <= (float)rectImageSize.Height)
+                            if (_CurrentImage.Height * fTempZoomWidth <= rectImageSize.Height)
                                 bWidthIsSmaller = false;
                             else
                                 bWidthIsSmaller = true;
                         }
                         else
                         {
-                            if (((float)_CurrentImage.Width) * fTempZoomHeight <= (float)rectImageSize.Width)
+                            if (_CurrentImage.Width * fTempZoomHeight <= rectImageSize.Width)
                                 bWidthIsSmaller = true;
                             else
                                 bWidthIsSmaller = false;
@@ -342,7 +342,7 @@ namespace HERO_Controls
                         {
                             rectTempZoomImage.Y = rectImageSize.Y;
                             rectTempZoomImage.Height = rectImageSize.Height;
-                            rectTempZoomImage.Width = ((float)_CurrentImage.Width) * fTempZoomHeight;
+                            rectTempZoomImage.Width = _CurrentImage.Width * fTempZoomHeight;
                             rectTempZoomImage.X = rectImageSize.X +
                                 (rectImageSize.Width / 2f) -
                                 rectTempZoomImage.Width / 2f;
@@ -351,7 +351,7 @@ namespace HERO_Controls
                         {
                             rectTempZoomImage.X = rectImageSize.X;
                             rectTempZoomImage.Width = rectImageSize.Width;
-                            rectTempZoomImage.Height = ((float)_CurrentImage.Height) * fTempZoomWidth;
+                            rectTempZoomImage.Height = _CurrentImage.Height * fTempZoomWidth;
                             rectTempZoomImage.Y = rectImageSize.Y +
                                 (rectImageSize.Height / 2f) -
                                 rectTempZoomImage.Height / 2f;
