@@ -57,7 +57,7 @@ namespace HERO_Controls
           _Parent.TextChanged -= new EventHandler(_Parent_TextChanged);
         }
         _NormalView.Changed -= new EventHandler(_NormalView_Changed);
-        _MouseHoverView.Changed -= new EventHandler(_MouseOverView_Changed);
+        _MouseHoverView.Changed -= new EventHandler(_MouseHoverView_Changed);
         _MouseClickedView.Changed -= new EventHandler(_MouseClickedView_Changed);
       }
       catch
@@ -80,7 +80,7 @@ namespace HERO_Controls
           _Parent.TextChanged += new EventHandler(_Parent_TextChanged);
         }
         _NormalView.Changed += new EventHandler(_NormalView_Changed);
-        _MouseHoverView.Changed += new EventHandler(_MouseOverView_Changed);
+        _MouseHoverView.Changed += new EventHandler(_MouseHoverView_Changed);
         _MouseClickedView.Changed += new EventHandler(_MouseClickedView_Changed);
       }
       catch
@@ -221,7 +221,7 @@ namespace HERO_Controls
       }
     }
 
-    private void _MouseOverView_Changed(object sender, EventArgs e)
+    private void _MouseHoverView_Changed(object sender, EventArgs e)
     {
       try
       {

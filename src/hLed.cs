@@ -32,7 +32,7 @@ namespace HERO_Controls
         /// sits at 14.
         /// </summary>
         private float _CenterPointPercX = 35;
-        private float _CenterPercY = 35;
+        private float _CenterPointPercY = 35;
         private float _BorderWidth = 1f;
         private Color _BorderColor = Color.Black;
         private bool _Circle = true;
@@ -106,11 +106,11 @@ namespace HERO_Controls
         {
             get
             {
-                return _CenterPercY;
+                return _CenterPointPercY;
             }
             set
             {
-                _CenterPercY = value;
+                _CenterPointPercY = value;
                 this.Refresh();
             }
         }
@@ -214,7 +214,7 @@ namespace HERO_Controls
                 PointF pOutPutPoint = new PointF();
 
                 pOutPutPoint.X = (this.Width * _CenterPointPercX) / 100f;
-                pOutPutPoint.Y = (this.Height * _CenterPercY) / 100f;
+                pOutPutPoint.Y = (this.Height * _CenterPointPercY) / 100f;
 
                 // Inverting mirrors the point through the centre: 14 on a 40-pixel width becomes
                 // 26.
