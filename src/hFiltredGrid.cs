@@ -402,7 +402,7 @@ namespace HERO_Controls
                     // With a suggestion selected, a plain backspace would only delete the selected
                     // tail and leave the typed text unchanged. This removes the character before
                     // the caret and everything after it, then searches again.
-                    if (e.KeyChar == 8) // BackSpace
+                    if (e.KeyChar == (char)Keys.Back)
                     {
                         if (_IsFindMatched && txtFind.SelectionStart > 0)
                         {
